@@ -39,6 +39,7 @@ public class ShowRoomDisplay : MonoBehaviour
 			{
 				// MyColour must be below this car's MyTexts.Length, or the texture lookup throws.
 				ran = PlayerPrefs.GetInt("MyColour", 0);
+			}
 			    // These cars take paint only on Body/Surface; the others paint Body and each of
 			    // its direct children.
 			    if (transform.name.Contains("Car1") || transform.name.Contains("Sunstorm"))
@@ -53,7 +54,6 @@ public class ShowRoomDisplay : MonoBehaviour
                         t2.transform.renderer.material.mainTexture = MyTexts[ran];
                 }
                 }
-            }
             
             
             
