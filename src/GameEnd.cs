@@ -59,6 +59,7 @@ public class GameEnd : MonoBehaviour {
 		if(collided >= 2)
 		{
 			Constant.IsGameStarted = false;
+			FinalPanel();
 			StartCoroutine(MakeSlowAction()); 
 
 		}

@@ -11,6 +11,7 @@ public class GameEndDector : MonoBehaviour
 	public GameObject DB;
 	private float WinnerTime;
 	private float LoserTime;
+	private float FinishTime;
 	public GameManager GM;
 	public ShiftController SC;
 	private int collided;
@@ -27,6 +28,12 @@ public class GameEndDector : MonoBehaviour
 	{
 
 		if (!Constant.IsGameStarted) {
+			// Once the race has ended, the next car across the line is the loser; the race timer
+			// has stopped, so its time runs on from the winner's.
+			if (GM.DidGameEnd ()) {
+				LoserTime = WinnerTime + Time.time - FinishTime;
+				LoserTimerLabel.text = string.Empty + LoserTime.ToString ("F3");
+			}
 			return;
 		}
 
@@ -57,6 +64,7 @@ public class GameEndDector : MonoBehaviour
 		}
 
 		WinnerTime = GM.Gametimer ();
+		FinishTime = Time.time;
 		// Clearing the flag here makes any later trigger return early, so points and saved totals
 		// apply once per race.
 		Constant.IsGameStarted = false;

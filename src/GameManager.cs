@@ -36,9 +36,9 @@ public class GameManager : MonoBehaviour {
 		C2Representative.transform.localPosition = new Vector3(-800 + (Car2.transform.position.z * 3.8f),0,0);
 		}
 		timer +=Time.deltaTime;
-		float minutes = timer % 60;
+		int seconds = (int)timer % 60;
 		float milliseconds = (timer* 1000) % 1000;		
-		string timerString = string.Format("{00} : {1:00}", minutes.ToString("F0"), milliseconds);
+		string timerString = string.Format("{00} : {1:00}", seconds, milliseconds);
 		TimerLabel.text=timerString;		
 		}
 	}

@@ -23,7 +23,7 @@ public class PlayerCarBurnOut : MonoBehaviour {
 		if (MoveBackward) {
 			if (transform.position.z > 4) {
 				transform.position -= new Vector3 (0, 0, z);
-			} else {
+			} else if (Constant.IsBurnoutStatus) {
 				startSkid=true;
 			}
 		} else {

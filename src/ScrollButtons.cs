@@ -13,11 +13,11 @@ public class ScrollButtons : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// Scrolling happens only while the view's x is strictly between -160 and -99. Outside that
-		// band, presses do nothing.
-		if(SCV.transform.localPosition.x<-99f)
+		// Next scrolls only while the view's x is below -99, and Previous only while it is above
+		// -160, so a press that leaves the band can always be scrolled back.
+		if(SCV.transform.localPosition.x<-99f || ScrollFactor<0)
 		{
-			if(SCV.transform.localPosition.x>-160f)
+			if(SCV.transform.localPosition.x>-160f || ScrollFactor>0)
 			{
 				SCV.MoveRelative(new Vector3(ScrollFactor,0f,0f));
 				

@@ -29,7 +29,7 @@ public class StatsController : MonoBehaviour {
 
 		activeCar += "Upgrade"; 
 
-		Upgrades.text = string.Empty + PlayerPrefs.GetInt ("ThisCar",0);
+		Upgrades.text = string.Empty + PlayerPrefs.GetInt (activeCar,0);
 	}
 	
 	// Update is called once per frame

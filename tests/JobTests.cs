@@ -123,6 +123,7 @@ public class JobTests : Play
 		Assert.NotNull (Find ("Results"));
 		// The enemy has crossed too by now: nothing is counted twice.
 		Assert.True (Find ("Enemy").transform.position.z > 400);
+		Assert.True (float.Parse (end.LoserTimerLabel.text) > time);
 		Assert.Equal (1, PlayerPrefs.GetInt ("RacesWon"));
 		Assert.Equal (5, PlayerPrefs.GetInt ("PerfectShifts"));
 		Assert.Equal (points, PlayerPrefs.GetInt ("BestPoints"));
@@ -183,6 +184,10 @@ public class JobTests : Play
 		Send ("Next", "OnPress", true);
 		Wait (PlayerLoop.step);
 		Assert.Equal (-55, Find ("ScrollView").transform.localPosition.x);
+		Send ("Next", "OnPress", false);
+		Send ("Previous", "OnPress", true);
+		Wait (PlayerLoop.step);
+		Assert.Equal (-130, Find ("ScrollView").transform.localPosition.x);
 		Send ("PowerUps", "Play");
 		Wait (0);
 		Assert.Equal ("0", Application.loadedLevelName);
@@ -242,6 +247,7 @@ public class JobTests : Play
 		PlayerPrefs.SetFloat ("BestSpeed", 123.6f);
 		PlayerPrefs.SetFloat ("GameTimer", 9.8f);
 		PlayerPrefs.SetFloat ("TotalCash", 250);
+		PlayerPrefs.SetInt ("Car1Upgrade", 2);
 		Open ("Main");
 		Send ("Menu", "Stats");
 		Wait (0.1f);
@@ -251,7 +257,7 @@ public class JobTests : Play
 		Assert.Equal ("124 MPH", Text ("Stats/BestSpeed"));
 		Assert.Equal ("9.800", Text ("Stats/BestTime"));
 		Assert.Equal ("250", Text ("Stats/TotalCash"));
-		Assert.Equal ("0", Text ("Stats/Upgrades"));
+		Assert.Equal ("2", Text ("Stats/Upgrades"));
 		Send ("Stats", "Back");
 		Wait (0);
 		Assert.Equal ("Main", Application.loadedLevelName);

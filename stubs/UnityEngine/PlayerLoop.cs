@@ -34,6 +34,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = step * Time.timeScale;
 			now += Time.deltaTime;
+			Time.time = now;
 			List<MonoBehaviour> live = Behaviours ();
 			foreach (MonoBehaviour b in live)
 				if (!b.started && Live (b)) {
