@@ -14,7 +14,6 @@ namespace UnityEngine
 		internal static readonly List<Timer> timers = new List<Timer> ();
 		internal static readonly List<Timer> destroys = new List<Timer> ();
 		static readonly Dictionary<Collider, float> lastZ = new Dictionary<Collider, float> ();
-		static float now;
 
 		internal struct Timer
 		{
@@ -33,8 +32,7 @@ namespace UnityEngine
 		static void Frame ()
 		{
 			Time.deltaTime = step * Time.timeScale;
-			now += Time.deltaTime;
-			Time.time = now;
+			Time.time += Time.deltaTime;
 			List<MonoBehaviour> live = Behaviours ();
 			foreach (MonoBehaviour b in live)
 				if (!b.started && Live (b)) {
@@ -67,13 +65,13 @@ namespace UnityEngine
 
 		internal static void Later (List<Timer> list, GameObject owner, float seconds, Action action)
 		{
-			list.Add (new Timer { due = now + seconds, owner = owner, action = action });
+			list.Add (new Timer { due = Time.time + seconds, owner = owner, action = action });
 		}
 
 		static void Due (List<Timer> list)
 		{
-			List<Timer> due = list.FindAll (t => t.due <= now);
-			list.RemoveAll (t => t.due <= now);
+			List<Timer> due = list.FindAll (t => t.due <= Time.time);
+			list.RemoveAll (t => t.due <= Time.time);
 			foreach (Timer t in due) {
 				if (t.owner.inScene)
 					t.action ();
