@@ -33,7 +33,7 @@ public class AutoAxisCarController : CarController
 	{
 		SmokePos = transform.FindChild ("SmokePos").gameObject;
 		if (Constant.IsGameStarted) {
-						((SmokePos.transform.GetChild (0)).GetComponent ("ParticleEmitter") as ParticleEmitter).emit = false;
+						SmokePos.transform.GetChild (0).GetComponent<ParticleEmitter> ().emit = false;
 
 						if (!IsAutoCar) {
 								throttleInput = 1.0f;
@@ -66,7 +66,7 @@ public class AutoAxisCarController : CarController
 						clutchInput = 0.0f;
 						startEngineInput = true;
 
-						((SmokePos.transform.GetChild (0)).GetComponent ("ParticleEmitter") as ParticleEmitter).emit = true;
+						SmokePos.transform.GetChild (0).GetComponent<ParticleEmitter> ().emit = true;
 
 
 

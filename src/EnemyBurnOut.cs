@@ -11,7 +11,7 @@ public class EnemyBurnOut : MonoBehaviour {
 
 	 void Start () {
 		EnemyDone = false;
-		((Smoke.transform.GetChild (0)).GetComponent ("ParticleEmitter") as ParticleEmitter).emit = true;
+		Smoke.transform.GetChild (0).GetComponent<ParticleEmitter> ().emit = true;
 
 		transform.position = new Vector3 ((Random.insideUnitCircle.x - 24f) * .1f, ((Random.insideUnitCircle.x +40f)*.1f), transform.position.z);
 	}

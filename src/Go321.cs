@@ -18,8 +18,7 @@ public class Go321 : MonoBehaviour
 		// Steps through textures "0" to "4" as sprite names, one per second, then starts the race.
 		for (int i = 0; i <= 4; i = i + 1) {
 
-			Texture2D temp = Resources.Load (i.ToString (), typeof(Texture2D)) as Texture2D;
-			this.transform.GetComponent<UISprite> ().spriteName = temp.name;  
+			this.transform.GetComponent<UISprite> ().spriteName = Resources.Load (i.ToString (), typeof(Texture2D)).name;  
 			yield return new WaitForSeconds (1);
 
 		}

@@ -13,6 +13,6 @@ public class NameChange : MonoBehaviour {
 	}
 	public void OnClick()
 	{
-		(transform.FindChild("Label").GetComponent("UILabel") as UILabel).text="Choosen";
+		transform.FindChild("Label").GetComponent<UILabel> ().text="Choosen";
 	}
 }

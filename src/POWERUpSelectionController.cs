@@ -59,10 +59,10 @@ public class POWERUpSelectionController : MonoBehaviour
 		string Ststate = PlayerPrefs.GetString (StrPOWER,string.Empty);
 		if (Ststate == "Choosen") {
 						transform.FindChild ("Purchse").gameObject.SetActive (true);
-						(transform.FindChild ("Purchse").FindChild ("Label").GetComponent ("UILabel") as UILabel).text = "Choosen";
+						transform.FindChild ("Purchse").FindChild ("Label").GetComponent<UILabel> ().text = "Choosen";
 				} else if(Ststate == "Purchased") {
 						transform.FindChild ("Purchse").gameObject.SetActive (true);
-						(transform.FindChild ("Purchse").FindChild ("Label").GetComponent ("UILabel") as UILabel).text = "Select";
+						transform.FindChild ("Purchse").FindChild ("Label").GetComponent<UILabel> ().text = "Select";
 				
 				}
 				else
@@ -76,10 +76,10 @@ public class POWERUpSelectionController : MonoBehaviour
 		string Ststate = PlayerPrefs.GetString (StrPOWER,string.Empty);
 		if (Ststate == "Choosen") {
 			transform.FindChild ("Purchse").gameObject.SetActive (true);
-			(transform.FindChild ("Purchse").FindChild ("Label").GetComponent ("UILabel") as UILabel).text = "Choosen";
+			transform.FindChild ("Purchse").FindChild ("Label").GetComponent<UILabel> ().text = "Choosen";
 		} else if(Ststate == "Purchased") {
 			transform.FindChild ("Purchse").gameObject.SetActive (true);
-			(transform.FindChild ("Purchse").FindChild ("Label").GetComponent ("UILabel") as UILabel).text = "Select";
+			transform.FindChild ("Purchse").FindChild ("Label").GetComponent<UILabel> ().text = "Select";
 			
 		}
 		else

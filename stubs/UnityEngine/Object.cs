@@ -78,11 +78,6 @@ namespace UnityEngine
 			return components.Find (c => c is T) as T;
 		}
 
-		public Component GetComponent (string type)
-		{
-			return components.Find (c => c.GetType ().Name == type);
-		}
-
 		public T AddComponent<T> () where T : Component, new()
 		{
 			return (T)Attach (new T ());
@@ -142,11 +137,6 @@ namespace UnityEngine
 		public T GetComponent<T> () where T : Component
 		{
 			return gameObject.GetComponent<T> ();
-		}
-
-		public Component GetComponent (string type)
-		{
-			return gameObject.GetComponent (type);
 		}
 	}
 
