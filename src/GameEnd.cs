@@ -39,9 +39,7 @@ public class GameEnd : MonoBehaviour {
 			collided++;
 			if(collided==1)
 			{
-				int Wins = PlayerPrefs.GetInt("RacesWon",0);
-				Wins++;
-				PlayerPrefs.SetInt("RacesWon",Wins);
+				PlayerPrefs.SetInt("RacesWon",PlayerPrefs.GetInt("RacesWon",0)+1);
 				WinLoseLabel.text="You Win";
 				WinText.SetActive(true);
 			}

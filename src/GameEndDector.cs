@@ -42,8 +42,7 @@ public class GameEndDector : MonoBehaviour
 		if (coll.gameObject.name == "Enemy") {
 			
 			AudioSource.PlayClipAtPoint (LoseSound, Camera.main.transform.position);
-			int points = SC.GetPoint ();
-			SC.SetPoint (points);
+			SC.SetPoint (SC.GetPoint ());
 
 			// The opponent keeps moving for 0.6 s after contact before it is stopped.
 			StartCoroutine (StopEnemy (coll.gameObject.GetComponent<AutoCarController> ()));
@@ -53,10 +52,7 @@ public class GameEndDector : MonoBehaviour
 			GM.SetGameWin (GM.Gametimer ());
 			// Faster finishes earn more: 12.5 s gives 8 bonus points, and 9.3 s gives 10.75,
 			// rounded up to 11.
-			float TimePoints = 100.00f / GM.Gametimer ();
-			int points = SC.GetPoint () + Mathf.CeilToInt (TimePoints);
-
-			SC.SetPoint (points);
+			SC.SetPoint (SC.GetPoint () + Mathf.CeilToInt (100.00f / GM.Gametimer ()));
 			AudioSource.PlayClipAtPoint (Winsound, Camera.main.transform.position);
 
 
@@ -111,9 +107,7 @@ public class GameEndDector : MonoBehaviour
 
 		// Perfect shifts add up across races, while the best speed below is only overwritten when
 		// beaten.
-		int temp = PlayerPrefs.GetInt ("PerfectShifts", 0);
-		temp += SC.PerfectShifts ();
-		PlayerPrefs.SetInt ("PerfectShifts", temp);
+		PlayerPrefs.SetInt ("PerfectShifts", PlayerPrefs.GetInt ("PerfectShifts", 0) + SC.PerfectShifts ());
 
 		float bestSpeed = PlayerPrefs.GetFloat ("BestSpeed", 0);
 		if (SC.MaxSpeed () > bestSpeed) {

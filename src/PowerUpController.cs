@@ -114,19 +114,14 @@ public UILabel Price;
 
 		string key= ActiveCar.name + string.Empty + ind;
 
-		string valueLocal=	PlayerPrefs.GetString (key,string.Empty);
-
-		if(valueLocal==string.Empty)
+		if(PlayerPrefs.GetString (key,string.Empty)==string.Empty)
 		{
 			selectedColour=key;
 
 			if(PlayerPrefs.GetFloat ("TotalCash",0f)>=100f)
 			{				
 
-				float Cash = PlayerPrefs.GetFloat ("TotalCash",0f);
-				Cash-=100f;
-
-				PlayerPrefs.SetFloat("TotalCash",Cash);
+				PlayerPrefs.SetFloat("TotalCash",PlayerPrefs.GetFloat ("TotalCash",0f)-100f);
 
 				Price.text = string.Empty + PlayerPrefs.GetFloat ("TotalCash",0f).ToString("F0");
 				Notify.MyText("Purchased");

@@ -82,9 +82,7 @@ public class StoreManager : MonoBehaviour
     {
         // Adds to the stored total, e.g. 2500 becomes 3500, and the label shows it with no
         // decimals.
-        float TempSM = PlayerPrefs.GetFloat("TotalCash", 0);
-        TempSM = TempSM + 1000;
-        PlayerPrefs.SetFloat("TotalCash", TempSM);
+        PlayerPrefs.SetFloat("TotalCash", PlayerPrefs.GetFloat("TotalCash", 0) + 1000);
 
         Price.text = "" + PlayerPrefs.GetFloat("TotalCash", 0).ToString("F0");
         Notify.MyText("Purchased");
@@ -94,9 +92,7 @@ public class StoreManager : MonoBehaviour
     }
     private void Grant_1()
     {
-        float TempSM = PlayerPrefs.GetFloat("TotalCash", 0);
-        TempSM = TempSM + 4000;
-        PlayerPrefs.SetFloat("TotalCash", TempSM);
+        PlayerPrefs.SetFloat("TotalCash", PlayerPrefs.GetFloat("TotalCash", 0) + 4000);
 
         Price.text = "" + PlayerPrefs.GetFloat("TotalCash", 0).ToString("F0");
         Notify.MyText("Purchased");
@@ -105,9 +101,7 @@ public class StoreManager : MonoBehaviour
     private void Grant_2()
     {
 
-        float TempSM = PlayerPrefs.GetFloat("TotalCash", 0);
-        TempSM = TempSM + 10000;
-        PlayerPrefs.SetFloat("TotalCash", TempSM);
+        PlayerPrefs.SetFloat("TotalCash", PlayerPrefs.GetFloat("TotalCash", 0) + 10000);
         Price.text = "" + PlayerPrefs.GetFloat("TotalCash", 0).ToString("F0");
         Notify.MyText("Purchased");
         PlayerPrefs.SetInt("RemoveAds", 1);
