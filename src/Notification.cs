@@ -12,10 +12,10 @@ public class Notification : MonoBehaviour {
 	void Update () {
 	
 	}
-	public void MyText(string abc)
+	public void MyText(string text)
 	{
 		gameObject.SetActive (true);
-		MyLabel.text = abc;
+		MyLabel.text = text;
 		Move = true;
 		Invoke ("Disapear", 1);
 	}

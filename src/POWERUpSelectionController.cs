@@ -55,12 +55,12 @@ public class POWERUpSelectionController : MonoBehaviour
 
 	private void CarsStrip(int i)
 	{
-		string StrPOWER = GameObject.FindGameObjectWithTag("Car").name + i;
-		string Ststate = PlayerPrefs.GetString (StrPOWER,string.Empty);
-		if (Ststate == "Choosen") {
+		string key = GameObject.FindGameObjectWithTag("Car").name + i;
+		string state = PlayerPrefs.GetString (key,string.Empty);
+		if (state == "Choosen") {
 						transform.FindChild ("Purchse").gameObject.SetActive (true);
 						transform.FindChild ("Purchse").FindChild ("Label").GetComponent<UILabel> ().text = "Choosen";
-				} else if(Ststate == "Purchased") {
+				} else if(state == "Purchased") {
 						transform.FindChild ("Purchse").gameObject.SetActive (true);
 						transform.FindChild ("Purchse").FindChild ("Label").GetComponent<UILabel> ().text = "Select";
 				
@@ -72,12 +72,12 @@ public class POWERUpSelectionController : MonoBehaviour
 	}
 	private void CarsEngine(int i)
 	{
-		string StrPOWER = "Engine" +  GameObject.FindGameObjectWithTag("Car").name + i;
-		string Ststate = PlayerPrefs.GetString (StrPOWER,string.Empty);
-		if (Ststate == "Choosen") {
+		string key = "Engine" +  GameObject.FindGameObjectWithTag("Car").name + i;
+		string state = PlayerPrefs.GetString (key,string.Empty);
+		if (state == "Choosen") {
 			transform.FindChild ("Purchse").gameObject.SetActive (true);
 			transform.FindChild ("Purchse").FindChild ("Label").GetComponent<UILabel> ().text = "Choosen";
-		} else if(Ststate == "Purchased") {
+		} else if(state == "Purchased") {
 			transform.FindChild ("Purchse").gameObject.SetActive (true);
 			transform.FindChild ("Purchse").FindChild ("Label").GetComponent<UILabel> ().text = "Select";
 			

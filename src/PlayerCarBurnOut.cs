@@ -63,10 +63,10 @@ public class PlayerCarBurnOut : MonoBehaviour {
 						ShouldSpin(false);
 				}
 	}
-	public void ShouldSpin(bool dec)
+	public void ShouldSpin(bool spin)
 	{
 		BC.changeSound ();
-		 						Spin = dec;
+		 						Spin = spin;
 	}
 
 

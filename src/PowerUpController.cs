@@ -81,9 +81,9 @@ public UILabel Price;
 
 		for (int j = 0; j< Cars.Length; j++) {
 
-			string name = "InCollection" + Cars[j].name ;	
+			string key = "InCollection" + Cars[j].name ;	
 
-			if(PlayerPrefs.GetString(name,string.Empty)=="True")
+			if(PlayerPrefs.GetString(key,string.Empty)=="True")
 			{
 
 				AvailableCars.Add(Cars[j]);
@@ -305,11 +305,11 @@ public UILabel Price;
 		
 		for (int j = 0; j< Cars.Length; j++) {
 			
-			string name = Cars[j].name  + i;
+			string key = Cars[j].name  + i;
 
-			if(PlayerPrefs.GetString(name,string.Empty)=="Choosen")
+			if(PlayerPrefs.GetString(key,string.Empty)=="Choosen")
 			{				
-				PlayerPrefs.SetString(name,"Purchased");
+				PlayerPrefs.SetString(key,"Purchased");
 
 			}	
 		}
@@ -326,13 +326,13 @@ public UILabel Price;
 		for(int i =0;i<4;i++)
 		{
 			
-			string name = Cars[carnum].name + i ;
+			string key = Cars[carnum].name + i ;
 
-			if(PlayerPrefs.GetString(name,string.Empty)=="Choosen")
+			if(PlayerPrefs.GetString(key,string.Empty)=="Choosen")
 			{
 				CarsStrips[i].transform.parent.FindChild("Purchse").FindChild("Label").GetComponent<UILabel>().text="Choosen";
 				
-			}else if(PlayerPrefs.GetString(name,string.Empty)=="Purchased")
+			}else if(PlayerPrefs.GetString(key,string.Empty)=="Purchased")
 			{
 				CarsStrips[i].transform.parent.FindChild("Purchse").FindChild("Label").GetComponent<UILabel>().text="Select";
 				
@@ -351,12 +351,12 @@ public UILabel Price;
 	void OtherEngineResetting(int i)
 	{
 
-		string name = "Engine" +GameObject.FindGameObjectWithTag("Car").name  + i ;
+		string key = "Engine" +GameObject.FindGameObjectWithTag("Car").name  + i ;
 
-		if(PlayerPrefs.GetString(name,string.Empty)=="Choosen")
+		if(PlayerPrefs.GetString(key,string.Empty)=="Choosen")
 		{
 						
-			PlayerPrefs.SetString(name,"Purchased");
+			PlayerPrefs.SetString(key,"Purchased");
 			
 		}	
 		
