@@ -60,7 +60,7 @@ public class UIController : MonoBehaviour {
 		}
 		StartLoading=true;
 
-		Application.LoadLevel("0");
+		Application.LoadLevel(GamePlaySceneName);
 	}
 
 	public void PowerUp()
