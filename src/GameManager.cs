@@ -14,8 +14,6 @@ public class GameManager : MonoBehaviour {
 	bool GameEnd=false;
 	bool GameWinned=false;
 	float WinTimer=0;
-	public GameManager() {
-	}
 	void Start () {
 		Car1 = GameObject.FindGameObjectWithTag("EnemyCar");
 	
