@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The rules, branches and error paths that the jobs rest on.
+// The rules, branches and error paths that play rests on.
 public class RuleTests : Play
 {
 	static int Chosen ()

@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// One test for each job in shared/JOBS.md.
-public class JobTests : Play
+// One test for each thing the game offers a player, played through its scenes.
+public class GameTests : Play
 {
 	[Fact]
 	public void MainMenuOwnsTheFirstCarAndOpensEachScreen ()
